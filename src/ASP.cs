@@ -1,0 +1,5 @@
+namespace ASP {
+    // The application class of Global.asax, to which the page casts its ApplicationInstance.
+    public class GlobalParam : System.Web.HttpApplication {
+    }
+}

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the page with start.sh, puts its own rows into the database and checks each job over HTTP.
-cd "$(dirname "$0")/.." && ./start.sh >log/start.log 2>&1 || { cat log/start.log; exit 1; }
+cd "$(dirname "$0")/.." && mkdir -p log && ./start.sh >log/start.log 2>&1 || { cat log/start.log; exit 1; }
 url=http://127.0.0.1:8080/listpermissionitem.aspx
 mysql permission -e "DELETE FROM PermissionGroupName; DELETE FROM PermissionItem; DELETE FROM PermissionItemName;
 INSERT INTO PermissionGroupName VALUES (1, 2, 'Sales'), (2, 2, 'Stock'), (1, 1, 'Other group');

@@ -26,11 +26,12 @@ namespace ClsGenTable {
             }
 
             html.AppendFormat("</table><p>{0} {1} &nbsp; {2} {3} {4} {5}", txtLabel[13], itemModel.Count, txtLabel[9], pageIndex, txtLabel[10], pageCount);
+            string pageLink = " <a href=\"listpermissionitem.aspx?page={0}\">{1}</a>";
             if (pageIndex > 1) {
-                html.AppendFormat(" <a href=\"listpermissionitem.aspx?page={0}\">{1}</a>", pageIndex - 1, txtLabel[11]);
+                html.AppendFormat(pageLink, pageIndex - 1, txtLabel[11]);
             }
             if (pageIndex < pageCount) {
-                html.AppendFormat(" <a href=\"listpermissionitem.aspx?page={0}\">{1}</a>", pageIndex + 1, txtLabel[12]);
+                html.AppendFormat(pageLink, pageIndex + 1, txtLabel[12]);
             }
             return html.Append("</p>").ToString();
         }

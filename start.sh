@@ -32,5 +32,7 @@ http {
     }
 }
 END
-nginx -c "$root/log/nginx.conf" -s reload 2>/dev/null || nginx -c "$root/log/nginx.conf"
+pkill -f "nginx -c .*/log/nginx.conf" || true
+while pgrep -f "nginx -c .*/log/nginx.conf" >/dev/null; do sleep 1; done
+nginx -c "$root/log/nginx.conf"
 echo "http://127.0.0.1:8080/listpermissionitem.aspx"

@@ -44,7 +44,6 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
 
             // for InnerHtml, get a database Language ID
             int langId = System.Convert.ToInt32(Session["LangID"]);
-            string selectValue = "0";
 
             if ((Request.QueryString.Get("del") != null)) {
                 int value = System.Convert.ToInt32(Request.QueryString.Get("del"));
@@ -57,13 +56,11 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
                 deletePermissionItem(id, value);
             }
 
-            if ((this.Page.IsPostBack == false)) {
+            if (!IsPostBack) {
                 createDDListPermissionGroup(langId, -1);
                 createDDListActivated();
 
-                selectValue = ddListActivated.SelectedValue;
-
-                listPermissionItemData(-1, selectValue);
+                listPermissionItemData(-1, ddListActivated.SelectedValue);
             }
         }
     }
@@ -73,7 +70,7 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
     }
 
     protected void createDDListPermissionGroup(int langId, int id) {
-        System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel> permissionGroupNameModel = new System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel>();
+        System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel> permissionGroupNameModel;
 
         permissionGroupNameModel = groupNameService.getPermissionGroupName(db, conn, -1, langId);
 
@@ -108,9 +105,9 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
         int pageIndex = 1;
         int langId = System.Convert.ToInt32(Session["LangID"]);
 
-        System.Collections.Generic.List<ClsModel.ClsPermissionItemNameModel> permissionItemNameModel = new System.Collections.Generic.List<ClsModel.ClsPermissionItemNameModel>();
-        System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel> permissionGroupNameModel = new System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel>();
-        System.Collections.Generic.List<ClsModel.ClsPermissionItemModel> permissionItemModel = new System.Collections.Generic.List<ClsModel.ClsPermissionItemModel>();
+        System.Collections.Generic.List<ClsModel.ClsPermissionItemNameModel> permissionItemNameModel;
+        System.Collections.Generic.List<ClsModel.ClsPermissionGroupNameModel> permissionGroupNameModel;
+        System.Collections.Generic.List<ClsModel.ClsPermissionItemModel> permissionItemModel;
 
         // permission item data
         permissionItemModel = itemService.getPermissionItemModelByGroupID(db, conn, groupId, deleted);
@@ -137,8 +134,6 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
     }
 
     protected void ddListActivated_SelectedIndexChanged(object sender, System.EventArgs e) {
-        string deleted = ddListActivated.SelectedValue;
-
         listPermissionItemData(System.Convert.ToInt32(ddListPermissionGroup.SelectedValue), ddListActivated.SelectedValue);
     }
 
@@ -153,7 +148,7 @@ public class listPermissionItem : System.Web.UI.Page, System.Web.SessionState.IR
         filePath = (filePath + "\\Resources\\");
         filePath = (filePath + fileName);
 
-        System.Collections.Generic.List<pRoMiSeLanguage.Language_Data> Lang = new System.Collections.Generic.List<pRoMiSeLanguage.Language_Data>();
+        System.Collections.Generic.List<pRoMiSeLanguage.Language_Data> Lang;
 
         Lang = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(40016, -1, -1, idLanguage, filePath);
 
